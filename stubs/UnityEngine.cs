@@ -81,6 +81,7 @@ namespace UnityEngine
 		{
 			Objects.Clear(); waiting.Clear(); PlayerPrefs.saved.Clear();
 			now = 0;
+			SceneManager.active = default;
 			build = scenes;
 			SceneManager.LoadScene(0);
 		}
