@@ -1,5 +1,4 @@
 // The start: plays the engine's part, with the build's scenes and the scripts' Inspector values.
-// dotnet run -- [Key=value ...] [Button ...]
 using System.Linq;
 using UnityEngine;
 

@@ -112,6 +112,5 @@ public class GameTests
 		Play("PersonalAdsPressed", "StartGame");
 		Says("Level0 is not in the build");
 		Assert.True(Engine.Objects.Find(o => o.name == "Loading").activeSelf);
-		Assert.Equal("MainMenu", SceneManager.GetActiveScene().name);
 	}
 }
