@@ -79,9 +79,15 @@ public class AD_SDK_Requirments_Handler : MonoBehaviour {
 	{
 
 		#region Select_Android_Or_iOS
+		#if UNITY_IOS
+		admob_bannerID = iOS_admob_bannerID;
+		admob_InterID = iOS_admob_InterID;
+		unityAd_ID = iOS_unityAd_ID;
+		#else
 		admob_bannerID = Android_admob_bannerID;
 		admob_InterID = Android_admob_InterID;
 		unityAd_ID = Android_unityAd_ID;
+		#endif
 		#endregion
 	}
 
